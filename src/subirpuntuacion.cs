@@ -13,6 +13,7 @@ public class subirpuntuacion : MonoBehaviour {
     public GameObject ruleta;
     public GameObject botones;
     bool selecinicial=false;
+    public string url = "http://scores.example/mope/";
 	// Use this for initialization
 	void Start () {
         
@@ -45,7 +46,7 @@ public class subirpuntuacion : MonoBehaviour {
             form123.AddField("points", 0);
             form123.AddField("option", "select");
             form123.AddField("tipo", touchintro.modoJuego);
-            WWW w123 = new WWW("http://scores.example/mope/", form123);
+            WWW w123 = new WWW(url, form123);
             StartCoroutine(selec(w123));
         }
         
@@ -83,7 +84,7 @@ public class subirpuntuacion : MonoBehaviour {
             form.AddField("points", PlayerPrefs.GetInt("puntuacion2(IronMope)"));
         form.AddField("option", "insert");
         form.AddField("tipo", touchintro.modoJuego);
-        WWW w = new WWW("http://scores.example/mope/", form);
+        WWW w = new WWW(url, form);
         StartCoroutine(insert(w));
     }
     

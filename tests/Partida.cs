@@ -56,10 +56,10 @@ public static class Partida
         Hacer("click 540 960", "wait 20", "click 270 120", modo == 1 ? "click 270 120" : "click 765 120", "wait 5.5");
     }
 
-    // The next light, as soon as one is shown.
+    // The next light, as soon as the screen shows one.
     public static GameObject Luz()
     {
-        for (int i = 0; i < 100 && Objeto("luzAzul(Clone)") == null; i++)
+        for (int i = 0; i < 100 && !Programa.Pantalla().Contains("sprite luzAzul(Clone)"); i++)
         {
             Hacer("wait 0.1");
         }

@@ -175,7 +175,7 @@ public class Trabajos
         Partida.Hacer("click 810 576");
         string mios = Programa.Pantalla();
         Assert.Contains("label \"Arcade\"\nlabel \"Survival\"\nlabel \"120\"\nlabel \"80\"", mios);
-        Partida.Hacer("click 270 576");
+        Partida.Hacer("click 270 576", "wait 0.1");
         Assert.Contains("5 - EVA", Programa.Pantalla());
     }
 

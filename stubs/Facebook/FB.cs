@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Facebook
 {
-    public enum HttpMethod { GET, POST }
+    public enum HttpMethod { GET }
 
     public class FBResult
     {
@@ -39,8 +39,8 @@ namespace Facebook
 
         public static void API(string query, HttpMethod method, Action<FBResult> callback, Dictionary<string, string> formData)
         {
-            bool me = query == "/me" && method == HttpMethod.GET && IsLoggedIn;
-            callback(me ? new FBResult("{\"id\":\"" + UserId + "\",\"name\":\"Local player\"}", null) : new FBResult(string.Empty, "not answered here: " + method + " " + query));
+            bool me = query == "/me" && IsLoggedIn;
+            callback(me ? new FBResult("{\"id\":\"" + UserId + "\",\"name\":\"Local player\"}", null) : new FBResult(string.Empty, "not answered here: " + query));
         }
 
         public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", string mediaSource = "", string actionName = "", string actionLink = "", string reference = "", Dictionary<string, string[]> properties = null, Action<FBResult> callback = null)

@@ -31,21 +31,11 @@ public class ScoreServer
         Thread.Sleep(Timeout.Infinite);
     }
 
-    public void Stop() => listener.Close();
-
     void Serve()
     {
         while (true)
         {
-            HttpListenerContext context;
-            try
-            {
-                context = listener.GetContext();
-            }
-            catch (Exception)
-            {
-                return;
-            }
+            HttpListenerContext context = listener.GetContext();
             var form = HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd());
             string answer = "unknown option";
             context.Response.StatusCode = 400;

@@ -81,13 +81,15 @@ namespace UnityEngine
         public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
 
         // Calls the method, private too, on each script of the object.
-        public void SendMessage(string method)
+        public void SendMessage(string method) => SendMessage(method, new object[0]);
+
+        internal void SendMessage(string method, params object[] args)
         {
             foreach (Component c in components.ToArray())
             {
                 if (c is MonoBehaviour script)
                 {
-                    Player.Call(script, method);
+                    Player.Call(script, method, args);
                 }
             }
         }
@@ -160,7 +162,7 @@ namespace UnityEngine
         Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent
@@ -186,7 +188,7 @@ namespace UnityEngine
             set { localRotation = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
 
-        public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
+        public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
 
         internal override Component Copy(GameObject owner)
         {

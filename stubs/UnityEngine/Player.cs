@@ -18,6 +18,7 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public IEnumerator body;
             public float resumeAt;
+            public int frame;
         }
 
         internal static List<GameObject> objects = new List<GameObject>();
@@ -29,6 +30,7 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static HashSet<string> reported = new HashSet<string>();
         static bool building;
+        static int frames;
 
         public static string loadedLevel;
 
@@ -76,6 +78,7 @@ namespace UnityEngine
         public static void Step()
         {
             Time.time += Time.deltaTime;
+            frames++;
             for (bool again = true; again;)
             {
                 again = false;
@@ -97,7 +100,7 @@ namespace UnityEngine
             }
             foreach (Routine routine in routines.ToArray())
             {
-                if (!Live(routine.owner) || (Time.time >= routine.resumeAt && !Advance(routine)))
+                if (!Live(routine.owner) || (routine.frame < frames && Time.time >= routine.resumeAt && !Advance(routine)))
                 {
                     routines.Remove(routine);
                 }
@@ -164,7 +167,8 @@ namespace UnityEngine
             }
         }
 
-        // One step of a coroutine; false once it has ended. A WWW is done when it is made.
+        // One step of a coroutine, to go on in a later frame; false once it has ended. A WWW is done
+        // when it is made.
         static bool Advance(Routine routine)
         {
             try
@@ -180,6 +184,7 @@ namespace UnityEngine
                 return false;
             }
             routine.resumeAt = Time.time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
+            routine.frame = frames;
             return true;
         }
 
@@ -196,8 +201,8 @@ namespace UnityEngine
                     (Collider, Collider) pair = (colliders[i], colliders[j]);
                     if (Collider.Overlap(pair.Item1, pair.Item2) && now.Add(pair) && !touching.Contains(pair))
                     {
-                        pair.Item1.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, "OnTriggerEnter", pair.Item2));
-                        pair.Item2.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, "OnTriggerEnter", pair.Item1));
+                        pair.Item1.gameObject.SendMessage("OnTriggerEnter", pair.Item2);
+                        pair.Item2.gameObject.SendMessage("OnTriggerEnter", pair.Item1);
                     }
                 }
             }
@@ -221,7 +226,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, IPhonePlayer, Android }
+    public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
     public static class Application
     {
@@ -249,7 +254,7 @@ namespace UnityEngine
 
     public enum KeyCode { Escape, Mouse0 }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended, Canceled }
 
     public struct Touch
     {

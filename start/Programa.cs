@@ -42,7 +42,7 @@ public static class Programa
         switch (partes.FirstOrDefault())
         {
             case null:
-            case "#":
+            case string comentario when comentario.StartsWith('#'):
                 break;
             case "wait":
                 for (int i = (int)Math.Round(float.Parse(partes[1], CultureInfo.InvariantCulture) / Time.deltaTime); i > 0; i--)

@@ -3,6 +3,7 @@
 // and destroyed objects that compare equal to null. Player.cs runs the frames.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -95,7 +96,7 @@ namespace UnityEngine
         }
 
         // Active objects of the scene only.
-        public static GameObject Find(string name) => Player.objects.Find(g => g.name == name && g.activeInHierarchy && !g.destroyed);
+        public static GameObject Find(string name) => Player.scene.FirstOrDefault(g => g.name == name);
 
         internal GameObject Copy()
         {

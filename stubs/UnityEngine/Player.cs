@@ -41,12 +41,10 @@ namespace UnityEngine
 
         public static void Load(string name)
         {
-            foreach (GameObject g in objects)
+            foreach (GameObject g in objects.ToArray())
             {
-                g.destroyed = true;
-                g.components.ForEach(c => c.destroyed = true);
+                Remove(g);
             }
-            objects.Clear();
             routines.Clear();
             touching.Clear();
             destroyQueue.Clear();
@@ -91,12 +89,9 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in Running())
             {
-                if (script.enabled && script.started && Live(script))
-                {
-                    Call(script, "Update");
-                }
+                Call(script, "Update");
             }
             foreach (Routine routine in routines.ToArray())
             {
@@ -107,12 +102,9 @@ namespace UnityEngine
             }
             Triggers();
             GUI.drawn.Clear();
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in Running())
             {
-                if (script.enabled && script.started && Live(script))
-                {
-                    Call(script, "OnGUI");
-                }
+                Call(script, "OnGUI");
             }
             foreach (Object o in destroyQueue.ToArray())
             {
@@ -128,6 +120,10 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Scripts() => scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+
+        // Started and enabled scripts, each checked when it is reached, since an earlier one may
+        // have switched its object off.
+        static IEnumerable<MonoBehaviour> Running() => Scripts().Where(s => s.enabled && s.started && Live(s));
 
         static bool Live(Component c) => !c.destroyed && !c.gameObject.destroyed && c.gameObject.activeInHierarchy;
 

@@ -65,8 +65,8 @@ public class botonesHig : MonoBehaviour {
     {
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) 
         {
-        
-            // Reads the first touch on every frame.
+            // Reads the first touch on every frame that has one.
+            if (Input.touchCount == 0) return;
             mouse = new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y);
             if (hallof.Contains(mouse) && Input.GetTouch(0).phase.Equals(TouchPhase.Began))
             {
@@ -132,11 +132,11 @@ public class botonesHig : MonoBehaviour {
             {
                 // A release that reaches this branch restores the idle art, with each texture
                 // guarded by a rect test.
-                if (!myhs.Contains(mouse) && Input.GetTouch(0).phase.Equals(TouchPhase.Ended))
+                if (!hallof.Contains(mouse) && Input.GetTouch(0).phase.Equals(TouchPhase.Ended))
                 {
                     HOF.texture = HOFsinpulsar;
                 }
-                if (!hallof.Contains(mouse) && Input.GetTouch(0).phase.Equals(TouchPhase.Ended))
+                if (!myhs.Contains(mouse) && Input.GetTouch(0).phase.Equals(TouchPhase.Ended))
                 {
                     MHS.texture = MHSsinpulsar;
                 }
@@ -146,7 +146,8 @@ public class botonesHig : MonoBehaviour {
                 }
             
             }
-        
+            // The mouse that the engine simulates from this touch must not press the buttons again.
+            return;
         }
         else 
         {
@@ -154,8 +155,7 @@ public class botonesHig : MonoBehaviour {
             mouse = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
         }
         
-        // This block runs on every platform. On touch builds it uses the touch position stored in
-        // mouse.
+        // This block runs on non-touch platforms only.
         if (hallof.Contains(mouse)) 
         {
             if (Input.GetMouseButtonDown(0)) 
@@ -216,11 +216,11 @@ public class botonesHig : MonoBehaviour {
         }
         else
         {
-            if (!myhs.Contains(mouse) && Input.GetMouseButtonUp(0)) 
+            if (!hallof.Contains(mouse) && Input.GetMouseButtonUp(0)) 
             {
                 HOF.texture = HOFsinpulsar;
             }
-            if (!hallof.Contains(mouse) && Input.GetMouseButtonUp(0)) 
+            if (!myhs.Contains(mouse) && Input.GetMouseButtonUp(0)) 
             {
                 MHS.texture = MHSsinpulsar;
             }

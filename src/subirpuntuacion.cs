@@ -71,8 +71,8 @@ public class subirpuntuacion : MonoBehaviour {
                 puntuaciones += "\n\n\n" + PlayerPrefs.GetInt("puntuacion1(IronMope)");
             else
                 puntuaciones += "\n\n\n" + PlayerPrefs.GetInt("puntuacion2(IronMope)");
-            selecinicial = false;
         }
+        selecinicial = false;
     }
     public void subirPuntuacion(string name)
     {
@@ -142,7 +142,7 @@ public class subirpuntuacion : MonoBehaviour {
 
     private void DrawOutline(Rect position, string text, GUIStyle style, Color outColor, Color inColor, float size, float siz)
     {
-        var backupStyle = style;
+        var backupColor = style.normal.textColor;
         style.normal.textColor = outColor;
         position.x--;
         GUI.Label(position, text, style);
@@ -156,6 +156,6 @@ public class subirpuntuacion : MonoBehaviour {
         position.y--;
         style.normal.textColor = inColor;
         GUI.Label(position, text, style);
-        style = backupStyle;
+        style.normal.textColor = backupColor;
     }
 }

@@ -28,6 +28,7 @@ public class submit : MonoBehaviour {
         //plataforma android o IOS
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
+            if (Input.touchCount == 0) return;
             mouse = new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y);
             if (posicion.Contains(mouse)) {
                 if (Input.GetTouch(0).phase.Equals(TouchPhase.Began))

@@ -20,7 +20,7 @@ public class touch : MonoBehaviour {
             RaycastHit hit = new RaycastHit();
             if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                if (Input.GetTouch(0).phase.Equals(TouchPhase.Began))
+                if (Input.touchCount > 0 && Input.GetTouch(0).phase.Equals(TouchPhase.Began))
                 {
                     if (!sound.Colision(Input.mousePosition.x, Input.mousePosition.y))
                     {

@@ -79,6 +79,7 @@ public class touchintro : MonoBehaviour {
         //plataforma android o IOS
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
+            if (Input.touchCount == 0) return;
             mouse = new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y);
            
             if (jugar.Contains(mouse)) {
@@ -175,6 +176,7 @@ public class touchintro : MonoBehaviour {
         //plataforma android o IOS
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
+            if (Input.touchCount == 0) return;
             mouse = new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y);
 
             if (btnArcade.pixelInset.Contains(mouse))

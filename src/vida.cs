@@ -27,7 +27,7 @@ public class vida : MonoBehaviour
 
     private void DrawOutline(Rect position, string text, GUIStyle style, Color outColor, Color inColor, float size, float siz)
     {
-        var backupStyle = style;
+        var backupColor = style.normal.textColor;
         style.normal.textColor = outColor;
         position.x--;
         GUI.Label(position, text, style);
@@ -41,6 +41,6 @@ public class vida : MonoBehaviour
         position.y--;
         style.normal.textColor = inColor;
         GUI.Label(position, text, style);
-        style = backupStyle;
+        style.normal.textColor = backupColor;
     }
 }

@@ -222,15 +222,15 @@ public static class Escenas
     }
 }
 
-// The opening screen's button: a press anywhere calls ControlIntro.CargaPantalla, as Unity's
-// button would.
+// The opening screen's button: a press anywhere, or a tap through the simulated mouse, calls
+// ControlIntro.CargaPantalla, as Unity's button would.
 public class BotonPantalla : MonoBehaviour
 {
     public ControlIntro control;
 
     void Update()
     {
-        if (Input.GetMouseButtonDown(0) || Input.GetTouch(0).phase == TouchPhase.Began)
+        if (Input.GetMouseButtonDown(0))
         {
             control.CargaPantalla();
         }

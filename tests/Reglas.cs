@@ -89,6 +89,7 @@ public class Reglas
     public void SalonDeLaFamaSinServidorNoMuestraNada()
     {
         Partida.Nueva();
+        string servidor = Escenas.url;
         Escenas.url = "http://127.0.0.1:9/mope/";
         touchintro.modoJuego = 1;
         PlayerPrefs.SetInt("puntuacion1(IronMope)", 120);
@@ -98,5 +99,10 @@ public class Reglas
         Assert.DoesNotContain("Exception", Partida.salida.ToString());
         Partida.Hacer("click 810 576");
         Assert.Contains("label \"120\"", Programa.Pantalla());
+
+        // Once the server answers again, the Hall of Fame shows it.
+        Partida.Objeto("subirpuntuacion").GetComponent<subirpuntuacion>().url = servidor;
+        Partida.Hacer("click 270 576", "wait 0.1");
+        Assert.Contains("1 - ---", Programa.Pantalla());
     }
 }

@@ -71,6 +71,7 @@ public class Trabajos
         Partida.Nueva(RuntimePlatform.Android);
         Partida.Hacer("tap 540 960", "wait 20", "tap 765 120");
         Assert.True(Application.quit);
+        Assert.DoesNotContain("Exception", Partida.salida.ToString());
     }
 
     [Fact]
@@ -101,6 +102,13 @@ public class Trabajos
         Assert.Contains("label \"3\"", Programa.Pantalla());
         Partida.Hacer("wait 4");
         Assert.Contains("label \"LVL: 2\"", Programa.Pantalla());
+
+        // On a phone, frames with no finger on the screen come between the taps.
+        Partida.Nueva(RuntimePlatform.Android);
+        Partida.Hacer("tap 540 960", "wait 20", "tap 270 120", "wait 0.5", "tap 270 120", "wait 5.5");
+        Partida.Hacer("tap " + Partida.En(Partida.Luz()), "wait 1");
+        Assert.Equal(50, vida.puntuaion);
+        Assert.DoesNotContain("Exception", Partida.salida.ToString());
     }
 
     [Fact]
@@ -153,6 +161,14 @@ public class Trabajos
         Partida.Hacer("wait 1.5");
         Assert.DoesNotContain("enviar", Programa.Pantalla());
         Assert.Contains("Your max", Programa.Pantalla());
+
+        Partida.Nueva(RuntimePlatform.Android);
+        touchintro.modoJuego = 1;
+        vida.puntuaion = 300;
+        Player.Load("gameover");
+        Partida.Hacer("wait 1.3", "tap 540 380", "wait 0.1");
+        Assert.Contains(("AAA", 300, "1"), Partida.servidor.rows);
+        Assert.DoesNotContain("Exception", Partida.salida.ToString());
     }
 
     [Fact]
@@ -197,6 +213,7 @@ public class Trabajos
         Assert.DoesNotContain("tutorial", juego);
         Assert.Equal(2, touchintro.modoJuego);
         Assert.Contains("[ad] a banner would show here", Partida.salida.ToString());
+        Assert.DoesNotContain("Exception", Partida.salida.ToString());
     }
 
     [Fact]
@@ -217,6 +234,12 @@ public class Trabajos
         Player.Load("gameover");
         Partida.Hacer("wait 1.5", "click 540 1459");
         Assert.Contains("I got 450 points playing Arcade mode", Partida.salida.ToString());
+
+        // A tap is one share, though the engine also simulates a mouse press from it.
+        Partida.Nueva(RuntimePlatform.Android);
+        Player.Load("gameover");
+        Partida.Hacer("wait 1.5", "tap 540 1459");
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Partida.salida.ToString(), "feed post"));
     }
 
     [Fact]

@@ -48,6 +48,7 @@ namespace UnityEngine
             routines.Clear();
             touching.Clear();
             destroyQueue.Clear();
+            reported.Clear();
             building = true;
             scenes[name]();
             building = false;
@@ -127,7 +128,8 @@ namespace UnityEngine
 
         static bool Live(Component c) => !c.destroyed && !c.gameObject.destroyed && c.gameObject.activeInHierarchy;
 
-        // Calls a method of a script by name, private too; an exception is printed once and the frame goes on.
+        // Calls a method of a script by name, private too; an exception is printed once a scene, and
+        // the frame goes on.
         internal static object Call(MonoBehaviour script, string method, params object[] args)
         {
             if (!methods.TryGetValue((script.GetType(), method), out MethodInfo info))
@@ -250,7 +252,7 @@ namespace UnityEngine
 
     public enum KeyCode { Escape, Mouse0 }
 
-    public enum TouchPhase { Began, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
@@ -258,7 +260,8 @@ namespace UnityEngine
         public TouchPhase phase;
     }
 
-    // Set by the host each frame. A tap moves mousePosition too, but presses no mouse button.
+    // Set by the host each frame. A tap moves mousePosition too and, as Unity simulates the mouse
+    // from touches, presses and releases mouse button 0.
     public static class Input
     {
         public static Vector3 mousePosition;
@@ -267,16 +270,18 @@ namespace UnityEngine
         public static HashSet<KeyCode> held = new HashSet<KeyCode>();
         public static List<Touch> touches = new List<Touch>();
 
-        public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
+        public static bool GetMouseButtonDown(int button) => button == 0 && (mouseDown || touches.Exists(t => t.phase == TouchPhase.Began));
 
-        public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
+        public static bool GetMouseButtonUp(int button) => button == 0 && (mouseUp || touches.Exists(t => t.phase == TouchPhase.Ended));
 
         public static bool GetKeyDown(KeyCode key) => key == KeyCode.Mouse0 ? mouseDown : held.Contains(key);
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
 
-        // With no finger on the screen the touch has the phase Canceled.
-        public static Touch GetTouch(int index) => index < touches.Count ? touches[index] : new Touch { position = mousePosition, phase = TouchPhase.Canceled };
+        public static int touchCount => touches.Count;
+
+        // As in Unity, reading a touch that is not there throws.
+        public static Touch GetTouch(int index) => touches[index];
     }
 
     public static class Debug

@@ -50,10 +50,10 @@ public static class Partida
     }
 
     // From the opening screen, through the tutorial and the menu, to a game of the mode (1 Arcade,
-    // 2 Survival) once its countdown is over.
-    public static void Jugar(int modo)
+    // 2 Survival) once its countdown is over, with clicks or, on a touch platform, taps.
+    public static void Jugar(int modo, string toque = "click")
     {
-        Hacer("click 540 960", "wait 20", "click 270 120", modo == 1 ? "click 270 120" : "click 765 120", "wait 5.5");
+        Hacer(toque + " 540 960", "wait 20", toque + " 270 120", "wait 0.5", toque + (modo == 1 ? " 270 120" : " 765 120"), "wait 5.5");
     }
 
     // The next light, as soon as the screen shows one.

@@ -105,7 +105,7 @@ public class Trabajos
 
         // On a phone, frames with no finger on the screen come between the taps.
         Partida.Nueva(RuntimePlatform.Android);
-        Partida.Hacer("tap 540 960", "wait 20", "tap 270 120", "wait 0.5", "tap 270 120", "wait 5.5");
+        Partida.Jugar(1, "tap");
         Partida.Hacer("tap " + Partida.En(Partida.Luz()), "wait 1");
         Assert.Equal(50, vida.puntuaion);
         Assert.DoesNotContain("Exception", Partida.salida.ToString());

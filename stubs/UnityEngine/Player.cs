@@ -274,7 +274,7 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) => button == 0 && (mouseUp || touches.Exists(t => t.phase == TouchPhase.Ended));
 
-        public static bool GetKeyDown(KeyCode key) => key == KeyCode.Mouse0 ? mouseDown : held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => key == KeyCode.Mouse0 ? GetMouseButtonDown(0) : held.Contains(key);
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
 

@@ -41,13 +41,13 @@ public class subirpuntuacion : MonoBehaviour {
         {
             global = true;
             selecinicial=true;
-            WWWForm form123 = new WWWForm();
-            form123.AddField("name", string.Empty);
-            form123.AddField("points", 0);
-            form123.AddField("option", "select");
-            form123.AddField("tipo", touchintro.modoJuego);
-            WWW w123 = new WWW(url, form123);
-            StartCoroutine(selec(w123));
+            WWWForm form = new WWWForm();
+            form.AddField("name", string.Empty);
+            form.AddField("points", 0);
+            form.AddField("option", "select");
+            form.AddField("tipo", touchintro.modoJuego);
+            WWW w = new WWW(url, form);
+            StartCoroutine(selec(w));
         }
         
         
@@ -94,7 +94,7 @@ public class subirpuntuacion : MonoBehaviour {
         yield return w;
         if (w.error == null)
         {
-            print(string.Empty + w.text);
+            print(w.text);
         }
         seleccionartop();
     }
@@ -105,8 +105,7 @@ public class subirpuntuacion : MonoBehaviour {
         puntuaciones = string.Empty;
         for (int i = 1; i < 3; i++)
         {
-            string cad = string.Empty+PlayerPrefs.GetInt("puntuacion"+i+"(IronMope)");
-            puntuaciones =puntuaciones+cad+"\n";
+            puntuaciones =puntuaciones+PlayerPrefs.GetInt("puntuacion"+i+"(IronMope)")+"\n";
         }
 
     }

@@ -12,7 +12,7 @@ public class ajustarfondo : MonoBehaviour {
 	
 	void Start () 
     {
-        float aspect = (float)9 / 16;
+        float aspect = 9f / 16;
         float no16x10 = 1.41f;
         float porcentajeX = 9f / 16;
         float pc = 0;
@@ -21,7 +21,7 @@ public class ajustarfondo : MonoBehaviour {
         float tablet2 = 2 / 3f;
         float pd = 3 / 4f;
         escala = fondo.transform.localScale;
-        float valor = (float)Screen.width / (float)Screen.height;
+        float valor = (float)Screen.width / Screen.height;
         // Example: a 1080x1920 portrait screen gives 0.5625 and keeps x at 1.41. A 600x1000 screen
         // gives 0.6, so x = 0.6 × 1.41 / 0.5625 = 1.504.
         if (valor <= porcentajeX)

@@ -22,16 +22,16 @@ public class camaraAspectratio : MonoBehaviour
         {
             isFin = true;
         }
-        float aspect = (float)9 / 16;
+        float aspect = 9f / 16;
         float no16x10 = 1.41f;
-        float porcentajeX = (float)9 / 16;
+        float porcentajeX = 9f / 16;
         float pc = 0;
         float pct = 0.6f;
         float tablet = 5f / 8;
         float tablet2 = 2 / 3f;
         float pd = 3 / 4f;
         escala = fondo.transform.localScale;
-        float valor = (float)Screen.width / (float)Screen.height;
+        float valor = (float)Screen.width / Screen.height;
         // Example: 1080x1920 keeps x at 1.41. 768x1024 falls through to the last step and gets
         // 0.75 × 1.41 / 0.5625 = 1.88.
         if (valor <= porcentajeX)

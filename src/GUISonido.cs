@@ -51,7 +51,7 @@ public class GUISonido : MonoBehaviour {
                 {
 
                     miTextura.texture = sonidoOf;
-                    SonifoOff();
+                    SonidoOff();
                 }
                 
                 return true;
@@ -77,7 +77,7 @@ public class GUISonido : MonoBehaviour {
                 {
 
                     miTextura.texture = sonidoOf;
-                    SonifoOff();
+                    SonidoOff();
                 }
 
                 return true;
@@ -87,7 +87,7 @@ public class GUISonido : MonoBehaviour {
         // Reached on touch platforms when the tap is outside the button.
         return false;
     }
-    public void SonifoOff() 
+    public void SonidoOff() 
     {
         // Every source in the array is switched off. An empty array does nothing.
         for (int i= 0; i < soundArray.Length;i++)

@@ -82,10 +82,10 @@ public class activarmesh : MonoBehaviour {
                 rotar.movido = false;
                 if (this.gameObject.name.Equals("luzAzul(Clone)")) 
                 {
-                    vida.puntuaion += 50;
+                    vida.puntuacion += 50;
                     // With 50 points per light and signivel 250, the level goes up on every fifth
                     // light (250, 500 and so on).
-                    if (vida.puntuaion > 0 && vida.puntuaion % signivel == 0) 
+                    if (vida.puntuacion > 0 && vida.puntuacion % signivel == 0) 
                     {
                         siguientenivel();
                     }

@@ -11,7 +11,7 @@ public class animaciongameover : MonoBehaviour {
     float maxY;
     float maxX;
     float tiempoActual;
-    float tiempoLLegar;
+    float tiempoLlegar;
     Vector3 escala;
 	// Use this for initialization
 	void Start () 
@@ -19,7 +19,7 @@ public class animaciongameover : MonoBehaviour {
         maxY = 2f;
         maxX = 1.5f;
         tiempoActual = 0f;
-        tiempoLLegar = 0.5f;
+        tiempoLlegar = 0.5f;
         escala = transform.localScale;
 	}
 	
@@ -29,7 +29,7 @@ public class animaciongameover : MonoBehaviour {
         tiempoActual += Time.deltaTime;
         // The delay is timed, but growth is a fixed step per frame, so the grow-in is faster at
         // higher frame rates.
-        if (tiempoActual >= tiempoLLegar) 
+        if (tiempoActual >= tiempoLlegar) 
         {
             if (escala.x <= maxX && escala.y <= maxY)
             {

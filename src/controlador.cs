@@ -23,7 +23,7 @@ public class controlador : MonoBehaviour {
     float cronometro;
 
     void Start () {
-        vida.puntuaion = 0;
+        vida.puntuacion = 0;
         vida.nivel = 1;
         jugar = false;
         empezar = false;

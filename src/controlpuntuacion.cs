@@ -10,11 +10,11 @@ public class controlpuntuacion : MonoBehaviour {
     public static bool subir;
 
     void Start () {
-        ControlFacebook.puntuacion = vida.puntuaion;
+        ControlFacebook.puntuacion = vida.puntuacion;
         string clave = "puntuacion" + touchintro.modoJuego + "(IronMope)";
-        if (vida.puntuaion > PlayerPrefs.GetInt(clave))
+        if (vida.puntuacion > PlayerPrefs.GetInt(clave))
         {
-            PlayerPrefs.SetInt(clave, vida.puntuaion);//nuevo récord del modo jugado
+            PlayerPrefs.SetInt(clave, vida.puntuacion);//nuevo récord del modo jugado
             subir = true;
         }
     }

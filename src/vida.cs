@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class vida : MonoBehaviour
 {
-    public static int nivel=1, puntuaion,puntuacionreset;
+    public static int nivel=1, puntuacion,puntuacionreset;
     public Font fuente;
     public Color col;
     void OnGUI()
@@ -14,7 +14,7 @@ public class vida : MonoBehaviour
 
             GUI.skin.label.fontSize = Screen.height / 24;
             GUI.skin.label.alignment = TextAnchor.UpperLeft;
-            DrawOutline(new Rect(0 + Screen.width * 0.05f, 0, Screen.width, Screen.height/10), "" + puntuaion, GUI.skin.label, Color.black, col, Screen.height / 20, Screen.height / 19);
+            DrawOutline(new Rect(0 + Screen.width * 0.05f, 0, Screen.width, Screen.height/10), "" + puntuacion, GUI.skin.label, Color.black, col, Screen.height / 20, Screen.height / 19);
             DrawOutline(new Rect(Screen.width / 2 + Screen.width / 11, 0, Screen.width, Screen.height * 0.2f), "LVL: " + nivel, GUI.skin.label, Color.black, col, Screen.height / 20, Screen.height / 19);
         }
         else if (controlador.empezar)

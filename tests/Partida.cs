@@ -18,7 +18,7 @@ public static class Partida
     {
         // What a new process starts with: the statics that outlive a game.
         touchintro.playAgain = touch.cantouch = rotar.rot = controlpuntuacion.subir = Application.quit = false;
-        touchintro.modoJuego = vida.puntuaion = 0;
+        touchintro.modoJuego = vida.puntuacion = 0;
         vida.nivel = 1;
         rotar.objetivo = null;
         Facebook.FB.Logout();

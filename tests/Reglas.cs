@@ -27,13 +27,13 @@ public class Reglas
     {
         Partida.Nueva();
         Partida.Jugar(1);
-        vida.puntuaion = 450;
+        vida.puntuacion = 450;
         Partida.Hacer("click " + Partida.En(Partida.Luz()), "wait 1");
         Assert.Equal(2, vida.nivel);
         Assert.Equal(2.8f, controlador.espera, 3);
         Assert.False(controlador.jugar);
         Partida.Hacer("wait 4", "click " + Partida.En(Partida.Luz()), "wait 1");
-        Assert.Equal(550, vida.puntuaion);
+        Assert.Equal(550, vida.puntuacion);
         Assert.Equal(2, vida.nivel);
 
         foreach ((int nivel, string habitacion) in new[] { (3, "kitchen"), (4, "bathroom"), (6, "bathroom"), (7, "living room") })
@@ -75,7 +75,7 @@ public class Reglas
                 PlayerPrefs.SetInt("puntuacion" + modo + "(IronMope)", guardada);
             }
             touchintro.modoJuego = modo;
-            vida.puntuaion = puntos;
+            vida.puntuacion = puntos;
             Player.Load("gameover");
             Partida.Hacer("wait 0.1");
             Assert.Equal(record, controlpuntuacion.subir);

@@ -87,7 +87,7 @@ public class Trabajos
         Assert.True(escoba.GetComponent<AudioSource>().isPlaying);
         Partida.Hacer("wait 1");
         Assert.True(luz == null);
-        Assert.Equal(50, vida.puntuaion);
+        Assert.Equal(50, vida.puntuacion);
         Assert.Equal(reposo, escoba.transform.position);
         Assert.False(escoba.GetComponent<AudioSource>().isPlaying);
 
@@ -107,7 +107,7 @@ public class Trabajos
         Partida.Nueva(RuntimePlatform.Android);
         Partida.Jugar(1, "tap");
         Partida.Hacer("tap " + Partida.En(Partida.Luz()), "wait 1");
-        Assert.Equal(50, vida.puntuaion);
+        Assert.Equal(50, vida.puntuacion);
         Assert.DoesNotContain("Exception", Partida.salida.ToString());
     }
 
@@ -145,7 +145,7 @@ public class Trabajos
     {
         Partida.Nueva();
         touchintro.modoJuego = 1;
-        vida.puntuaion = 300;
+        vida.puntuacion = 300;
         Player.Load("gameover");
         Partida.Hacer("wait 0.3");
         Assert.True(Partida.Objeto("subirpuntuacion") == null || !Partida.Objeto("subirpuntuacion").GetComponent<subirpuntuacion>().enabled);
@@ -164,7 +164,7 @@ public class Trabajos
 
         Partida.Nueva(RuntimePlatform.Android);
         touchintro.modoJuego = 1;
-        vida.puntuaion = 300;
+        vida.puntuacion = 300;
         Player.Load("gameover");
         Partida.Hacer("wait 1.3", "tap 540 380", "wait 0.1");
         Assert.Contains(("AAA", 300, "1"), Partida.servidor.rows);
@@ -223,7 +223,7 @@ public class Trabajos
         PlayerPrefs.SetInt("puntuacion1(IronMope)", 1000);
         PlayerPrefs.SetInt("puntuacion2(IronMope)", 1000);
         touchintro.modoJuego = 2;
-        vida.puntuaion = 450;
+        vida.puntuacion = 450;
         Player.Load("gameover");
         Partida.Hacer("wait 1.5", "click 540 1459");
         string salida = Partida.salida.ToString();

@@ -21,6 +21,7 @@ public static class Partida
         touchintro.modoJuego = vida.puntuacion = 0;
         vida.nivel = 1;
         rotar.objetivo = null;
+        GUI.color = Color.white;
         Facebook.FB.Logout();
         if (servidor == null)
         {

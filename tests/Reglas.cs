@@ -1,4 +1,4 @@
-// The rules that the jobs rest on, with their branches and error paths.
+// The rules that the features rest on, with their branches and error paths.
 using System.Linq;
 using UnityEngine;
 using Xunit;

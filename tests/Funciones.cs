@@ -1,9 +1,9 @@
-// One test a job of the game (shared/jobs.md), played through the start's scenes and commands.
+// One test a feature of the game, played through the start's scenes and commands.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Trabajos
+public class Funciones
 {
     [Fact]
     public void PantallaInicialCargaElJuego()
